@@ -212,7 +212,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		if (!guns && hasRotatableGuns)
 		{
 			hasRotatableGuns = false;
-			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Gun Pod in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Guns in the Inspector.");
 		}
 		if (!pilotWindow && hasRotatableWindows)
 		{
