@@ -65,14 +65,14 @@ public partial class AH_AnimationHelper : MonoBehaviour
 				currentRPM = clampedRPM;
 			}
 			// At full RPM this is 1460 degrees per second, about four turns.
-			mainRotor.Rotate(new Vector3((float)0, -1460f * currentRPM * Time.deltaTime, (float)0), Space.Self);
+			mainRotor.Rotate(new Vector3(0f, -1460f * currentRPM * Time.deltaTime, 0f), Space.Self);
 			if (isMobileModel)
 			{
-				tailRotor.Rotate(new Vector3(1460f * currentRPM * Time.deltaTime, (float)0, (float)0), Space.Self);
+				tailRotor.Rotate(new Vector3(1460f * currentRPM * Time.deltaTime, 0f, 0f), Space.Self);
 			}
 			else
 			{
-				tailRotor.Rotate(new Vector3((float)0, (float)0, 1460f * currentRPM * Time.deltaTime), Space.Self);
+				tailRotor.Rotate(new Vector3(0f, 0f, 1460f * currentRPM * Time.deltaTime), Space.Self);
 			}
 			if (!disableAudio)
 			{
@@ -136,10 +136,10 @@ public partial class AH_AnimationHelper : MonoBehaviour
 			// Also drops an open request on a window that is already fully open.
 			openPilotWindow = false;
 		}
-		if (closePilotWindow && !(pilotWindowAngle <= (float)0))
+		if (closePilotWindow && !(pilotWindowAngle <= 0f))
 		{
 			pilotWindowAngle -= Time.deltaTime * WindowAccelerationRate;
-			if (!(pilotWindowAngle >= (float)0))
+			if (!(pilotWindowAngle >= 0f))
 			{
 				pilotWindowAngle = 0;
 				closePilotWindow = false;
@@ -162,10 +162,10 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		{
 			openGunnerWindow = false;
 		}
-		if (closeGunnerWindow && !(gunnerWindowAngle <= (float)0))
+		if (closeGunnerWindow && !(gunnerWindowAngle <= 0f))
 		{
 			gunnerWindowAngle -= Time.deltaTime * WindowAccelerationRate;
-			if (!(gunnerWindowAngle >= (float)0))
+			if (!(gunnerWindowAngle >= 0f))
 			{
 				gunnerWindowAngle = 0;
 				closeGunnerWindow = false;
@@ -175,8 +175,8 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		{
 			closeGunnerWindow = false;
 		}
-		pilotWindow.localEulerAngles = new Vector3(7.6768f, (float)0, Mathf.Clamp(pilotWindowAngle, 0f, 1f) * 100f);
-		gunnerWindow.localEulerAngles = new Vector3(45.7234f, (float)0, -Mathf.Clamp(gunnerWindowAngle, 0f, 1f) * 60f);
+		pilotWindow.localEulerAngles = new Vector3(7.6768f, 0f, Mathf.Clamp(pilotWindowAngle, 0f, 1f) * 100f);
+		gunnerWindow.localEulerAngles = new Vector3(45.7234f, 0f, -Mathf.Clamp(gunnerWindowAngle, 0f, 1f) * 60f);
 	}
 
 	public virtual void HelicopterGuns()
@@ -185,8 +185,8 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		gunAngleVertically = Mathf.Clamp(gunAngleVertically, -1f, 1f);
 		// -1..1 maps to -25..205 degrees, with 0 giving 90. The vertical range below maps to
 		// -15..15.
-		gunPod.localEulerAngles = new Vector3((float)0, 230f * ((gunAngleHorizontally + 1f) * 0.5f) - 25f, (float)0);
-		guns.localEulerAngles = new Vector3((float)0, (float)0, 30f * ((gunAngleVertically + 1f) * 0.5f) - 15f);
+		gunPod.localEulerAngles = new Vector3(0f, 230f * ((gunAngleHorizontally + 1f) * 0.5f) - 25f, 0f);
+		guns.localEulerAngles = new Vector3(0f, 0f, 30f * ((gunAngleVertically + 1f) * 0.5f) - 15f);
 	}
 
 	public virtual void ControlSetup()

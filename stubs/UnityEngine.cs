@@ -10,7 +10,7 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object exists)
 		{
-			return (object)exists != null;
+			return exists != null;
 		}
 	}
 
