@@ -41,23 +41,23 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		{
 			// Maps targetRPM onto 0.3..1, so a running engine never idles below 0.3: 0 gives 0.3,
 			// 0.5 gives 0.65, 1 gives 1.
-			clampedRPM = Mathf.Clamp(targetRPM * 0.7f + 0.3f, 0.3f, 1f);
+			clampedRPM = global::UnityEngine.Mathf.Clamp(targetRPM * 0.7f + 0.3f, 0.3f, 1f);
 			if (useAcceleration)
 			{
 				if (engineOn)
 				{
 					if (!(currentRPM > clampedRPM))
 					{
-						currentRPM = Mathf.Clamp(currentRPM + accelerationRate * Time.deltaTime, 0f, clampedRPM);
+						currentRPM = global::UnityEngine.Mathf.Clamp(currentRPM + accelerationRate * global::UnityEngine.Time.deltaTime, 0f, clampedRPM);
 					}
 					else
 					{
-						currentRPM = Mathf.Clamp(currentRPM - accelerationRate * Time.deltaTime, 0f, 1f);
+						currentRPM = global::UnityEngine.Mathf.Clamp(currentRPM - accelerationRate * global::UnityEngine.Time.deltaTime, 0f, 1f);
 					}
 				}
 				else
 				{
-					currentRPM = Mathf.Clamp(currentRPM - accelerationRate * Time.deltaTime, 0f, 1f);
+					currentRPM = global::UnityEngine.Mathf.Clamp(currentRPM - accelerationRate * global::UnityEngine.Time.deltaTime, 0f, 1f);
 				}
 			}
 			else
@@ -65,14 +65,14 @@ public partial class AH_AnimationHelper : MonoBehaviour
 				currentRPM = clampedRPM;
 			}
 			// At full RPM this is 1460 degrees per second, about four turns.
-			mainRotor.Rotate(new Vector3(0f, -1460f * currentRPM * Time.deltaTime, 0f), Space.Self);
+			mainRotor.Rotate(new global::UnityEngine.Vector3(0f, -1460f * currentRPM * global::UnityEngine.Time.deltaTime, 0f), Space.Self);
 			if (isMobileModel)
 			{
-				tailRotor.Rotate(new Vector3(1460f * currentRPM * Time.deltaTime, 0f, 0f), Space.Self);
+				tailRotor.Rotate(new global::UnityEngine.Vector3(1460f * currentRPM * global::UnityEngine.Time.deltaTime, 0f, 0f), Space.Self);
 			}
 			else
 			{
-				tailRotor.Rotate(new Vector3(0f, 0f, 1460f * currentRPM * Time.deltaTime), Space.Self);
+				tailRotor.Rotate(new global::UnityEngine.Vector3(0f, 0f, 1460f * currentRPM * global::UnityEngine.Time.deltaTime), Space.Self);
 			}
 			if (!disableAudio)
 			{
@@ -82,7 +82,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 				}
 				// Volume reaches initialVolume at currentRPM 0.3 and above; 0.15 gives half
 				// volume.
-				helicopterSound.volume = Mathf.Clamp(initialVolume * Mathf.Clamp(currentRPM * 3.333f, 0f, 1f), 0f, initialVolume);
+				helicopterSound.volume = global::UnityEngine.Mathf.Clamp(initialVolume * global::UnityEngine.Mathf.Clamp(currentRPM * 3.333f, 0f, 1f), 0f, initialVolume);
 			}
 			if (!disableParticles)
 			{
@@ -124,7 +124,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		if (openPilotWindow && !(pilotWindowAngle >= 1))
 		{
 			// At the rate of 3 set in Awake, a full open or close takes a third of a second.
-			pilotWindowAngle += Time.deltaTime * WindowAccelerationRate;
+			pilotWindowAngle += global::UnityEngine.Time.deltaTime * WindowAccelerationRate;
 			if (!(pilotWindowAngle <= 1f))
 			{
 				pilotWindowAngle = 1f;
@@ -138,7 +138,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		}
 		if (closePilotWindow && !(pilotWindowAngle <= 0f))
 		{
-			pilotWindowAngle -= Time.deltaTime * WindowAccelerationRate;
+			pilotWindowAngle -= global::UnityEngine.Time.deltaTime * WindowAccelerationRate;
 			if (!(pilotWindowAngle >= 0f))
 			{
 				pilotWindowAngle = 0;
@@ -151,7 +151,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		}
 		if (openGunnerWindow && !(gunnerWindowAngle >= 1))
 		{
-			gunnerWindowAngle += Time.deltaTime * WindowAccelerationRate;
+			gunnerWindowAngle += global::UnityEngine.Time.deltaTime * WindowAccelerationRate;
 			if (!(gunnerWindowAngle <= 1f))
 			{
 				gunnerWindowAngle = 1f;
@@ -164,7 +164,7 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		}
 		if (closeGunnerWindow && !(gunnerWindowAngle <= 0f))
 		{
-			gunnerWindowAngle -= Time.deltaTime * WindowAccelerationRate;
+			gunnerWindowAngle -= global::UnityEngine.Time.deltaTime * WindowAccelerationRate;
 			if (!(gunnerWindowAngle >= 0f))
 			{
 				gunnerWindowAngle = 0;
@@ -175,18 +175,18 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		{
 			closeGunnerWindow = false;
 		}
-		pilotWindow.localEulerAngles = new Vector3(7.6768f, 0f, Mathf.Clamp(pilotWindowAngle, 0f, 1f) * 100f);
-		gunnerWindow.localEulerAngles = new Vector3(45.7234f, 0f, -Mathf.Clamp(gunnerWindowAngle, 0f, 1f) * 60f);
+		pilotWindow.localEulerAngles = new global::UnityEngine.Vector3(7.6768f, 0f, global::UnityEngine.Mathf.Clamp(pilotWindowAngle, 0f, 1f) * 100f);
+		gunnerWindow.localEulerAngles = new global::UnityEngine.Vector3(45.7234f, 0f, -global::UnityEngine.Mathf.Clamp(gunnerWindowAngle, 0f, 1f) * 60f);
 	}
 
 	public virtual void HelicopterGuns()
 	{
-		gunAngleHorizontally = Mathf.Clamp(gunAngleHorizontally, -1f, 1f);
-		gunAngleVertically = Mathf.Clamp(gunAngleVertically, -1f, 1f);
+		gunAngleHorizontally = global::UnityEngine.Mathf.Clamp(gunAngleHorizontally, -1f, 1f);
+		gunAngleVertically = global::UnityEngine.Mathf.Clamp(gunAngleVertically, -1f, 1f);
 		// -1..1 maps to -25..205 degrees, with 0 giving 90. The vertical range below maps to
 		// -15..15.
-		gunPod.localEulerAngles = new Vector3(0f, 230f * ((gunAngleHorizontally + 1f) * 0.5f) - 25f, 0f);
-		guns.localEulerAngles = new Vector3(0f, 0f, 30f * ((gunAngleVertically + 1f) * 0.5f) - 15f);
+		gunPod.localEulerAngles = new global::UnityEngine.Vector3(0f, 230f * ((gunAngleHorizontally + 1f) * 0.5f) - 25f, 0f);
+		guns.localEulerAngles = new global::UnityEngine.Vector3(0f, 0f, 30f * ((gunAngleVertically + 1f) * 0.5f) - 15f);
 	}
 
 	public virtual void ControlSetup()
@@ -197,32 +197,32 @@ public partial class AH_AnimationHelper : MonoBehaviour
 		if (!mainRotor)
 		{
 			hasRotors = false;
-			Debug.Log("AH-1: " + name + " – won't rotate rotors – manually attach the transform of the Main Rotor in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " – won't rotate rotors – manually attach the transform of the Main Rotor in the Inspector.");
 		}
 		if (!tailRotor)
 		{
 			hasRotors = false;
-			Debug.Log("AH-1: " + name + " –  won't rotate rotors – manually attach the transform of the Tail Rotor in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate rotors – manually attach the transform of the Tail Rotor in the Inspector.");
 		}
 		if (!gunPod && hasRotatableGuns)
 		{
 			hasRotatableGuns = false;
-			Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Gun Pod in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Gun Pod in the Inspector.");
 		}
 		if (!guns && hasRotatableGuns)
 		{
 			hasRotatableGuns = false;
-			Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Guns in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate guns – manually attach the transform of the Guns in the Inspector.");
 		}
 		if (!pilotWindow && hasRotatableWindows)
 		{
 			hasRotatableWindows = false;
-			Debug.Log("AH-1: " + name + " –  won't rotate Pilot Window – manually attach the transform of the Pilot Window Parent in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate Pilot Window – manually attach the transform of the Pilot Window Parent in the Inspector.");
 		}
 		if (!gunnerWindow && hasRotatableWindows)
 		{
 			hasRotatableWindows = false;
-			Debug.Log("AH-1: " + name + " –  won't rotate Gunner Window – manually attach the transform of the Gunner Window Parent in the Inspector.");
+			global::UnityEngine.Debug.Log("AH-1: " + name + " –  won't rotate Gunner Window – manually attach the transform of the Gunner Window Parent in the Inspector.");
 		}
 		if (!exhaustParticles)
 		{
